@@ -44,7 +44,7 @@ public class AdsScript : MonoBehaviour {
 				// another object's Awake calls in first.
 				_adScript = FindObjectOfType(typeof(AdsScript)) as AdsScript;
 				// A found instance is kept alive across scene loads.
-				if (AdsScriptIns && AdsScriptIns.gameObject)
+				if (_adScript && _adScript.gameObject)
 				{
 					DontDestroyOnLoad(_adScript.gameObject);
 				}

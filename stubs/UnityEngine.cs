@@ -11,8 +11,14 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		// Set when a scene load destroys the object; as in Unity, it then equals null.
+		internal bool destroyed;
 
-		public static implicit operator bool(Object exists) => !ReferenceEquals(exists, null);
+		public static implicit operator bool(Object exists) => !ReferenceEquals(exists, null) && !exists.destroyed;
+		public static bool operator ==(Object x, Object y) => x ? ReferenceEquals(x, y) : !y;
+		public static bool operator !=(Object x, Object y) => !(x == y);
+		public override bool Equals(object other) => base.Equals(other);
+		public override int GetHashCode() => base.GetHashCode();
 
 		public static Object[] FindObjectsOfType(Type type) =>
 			SceneManager.objects.Where(o => o.activeSelf).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
@@ -179,7 +185,11 @@ namespace UnityEngine.SceneManagement
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 
-		// There are no scene files here: loading empties the scene, and the caller builds its objects.
-		public static void LoadScene(string sceneName) => objects.Clear();
+		// There are no scene files here: loading destroys the scene's objects, and the caller builds new ones.
+		public static void LoadScene(string sceneName)
+		{
+			foreach (var destroyed in objects.Concat<Object>(objects.SelectMany(o => o.components))) destroyed.destroyed = true;
+			objects.Clear();
+		}
 	}
 }

@@ -117,6 +117,11 @@ public class GameTests
 		Assert.True(Menu.DifficultyPanel.activeSelf);
 		Assert.False(Menu.MainManuepanel.activeSelf);
 		Assert.Contains("Unity Ads video plays for game id 1234567", Printed());
+
+		// A scene without an active ads object: the shared instance is not found.
+		GameScene.Load();
+		Find<AdsScript>().gameObject.SetActive(false);
+		Assert.Null(AdsScript.AdsScriptIns);
 	}
 
 	[Theory]
