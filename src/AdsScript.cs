@@ -11,7 +11,7 @@ public class AdsScript : MonoBehaviour {
 	
 	private static AdsScript _adScript;
 	/// <summary>
-	/// Each value maps to an AdSize in adpostion_size; a new value needs a branch there too, or the
+	/// Each value maps to an AdSize in adposition_size; a new value needs a branch there too, or the
 	/// banner keeps the previous size.
 	/// </summary>
 	public enum ADSIZE {Banner,MediumRectangle,IABBanner,Leaderboard,SmartBanner}
@@ -28,8 +28,8 @@ public class AdsScript : MonoBehaviour {
 	/// <summary>
 	/// Static, so these hold the last values set by any instance; RequestBanner reads them.
 	/// </summary>
-	private static AdSize _addFormate;
-	private static AdPosition _adpositiob;
+	private static AdSize _adSize;
+	private static AdPosition _adPosition;
 	private BannerView bannerView;
 	private InterstitialAd interstitial;	
 	
@@ -69,7 +69,7 @@ public class AdsScript : MonoBehaviour {
 		Advertisement.Initialize(_UnityID,false);
 
 		// Size and position must be set first, because the banner constructor reads them.
-		adpostion_size ();
+		adposition_size ();
 		RequestBanner ();
 		RequestInterstitial ();
 		
@@ -93,7 +93,7 @@ public class AdsScript : MonoBehaviour {
 		
 		
 		// The banner appears on its own once loaded; _ADbannerHide destroys it.
-		bannerView = new BannerView (adUnitId, _addFormate, _adpositiob);
+		bannerView = new BannerView (adUnitId, _adSize, _adPosition);
 		// Register for ad events.
 		bannerView.OnAdLoaded += HandleAdLoaded;
 		bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
@@ -138,62 +138,62 @@ public class AdsScript : MonoBehaviour {
 	
 	//Position and size of google add .............
 	
-	private void adpostion_size()
+	private void adposition_size()
 	{
 		if (BannerType == ADSIZE.Banner)
 		{
-			_addFormate = AdSize.Banner;
+			_adSize = AdSize.Banner;
 		}
 		else if (BannerType == ADSIZE.MediumRectangle)
 		{
-			_addFormate = AdSize.MediumRectangle;
+			_adSize = AdSize.MediumRectangle;
 		}
 		else if (BannerType == ADSIZE.IABBanner)
 		{
-			_addFormate = AdSize.IABBanner;
+			_adSize = AdSize.IABBanner;
 		}
 		else if (BannerType == ADSIZE.Leaderboard)
 		{
-			_addFormate = AdSize.Leaderboard;
+			_adSize = AdSize.Leaderboard;
 		}
 		else if (BannerType == ADSIZE.SmartBanner)
 		{
-			_addFormate = AdSize.SmartBanner;
+			_adSize = AdSize.SmartBanner;
 		}
 		
 		
 		
 		if (bannerposition == BannerPosition.TOP_LEFT)
 		{
-			_adpositiob = AdPosition.TopLeft;
+			_adPosition = AdPosition.TopLeft;
 		}
 		
 		if (bannerposition == BannerPosition.TOP_CENTER)
 		{
-			_adpositiob = AdPosition.Top;
+			_adPosition = AdPosition.Top;
 		}
 		
 		if (bannerposition == BannerPosition.TOP_RIGHT)
 		{
-			_adpositiob = AdPosition.TopRight;
+			_adPosition = AdPosition.TopRight;
 		}
 		
 		if (bannerposition == BannerPosition.BOTTOM_LEFT)
 		{
-			_adpositiob = AdPosition.BottomLeft;
+			_adPosition = AdPosition.BottomLeft;
 		}
 		
 		// Only the bottom-centre choice also marks this object to survive scene loads here.
 		if (bannerposition == BannerPosition.BOTTOM_CENTER)
 		{
-			_adpositiob = AdPosition.Bottom;
+			_adPosition = AdPosition.Bottom;
 			DontDestroyOnLoad(transform.gameObject);
 		}
 		
 		
 		if (bannerposition == BannerPosition.BOTTOM_RIGHT)
 		{
-			_adpositiob = AdPosition.BottomRight;
+			_adPosition = AdPosition.BottomRight;
 		}
 	}
 	
