@@ -89,11 +89,8 @@ public class AdsScript : MonoBehaviour {
 	public void RequestBanner()
 	{
 		
-		string adUnitId = _BannerID;
-		
-		
 		// The banner appears on its own once loaded; _ADbannerHide destroys it.
-		bannerView = new BannerView (adUnitId, _adSize, _adPosition);
+		bannerView = new BannerView (_BannerID, _adSize, _adPosition);
 		// Register for ad events.
 		bannerView.OnAdLoaded += HandleAdLoaded;
 		bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
@@ -108,9 +105,7 @@ public class AdsScript : MonoBehaviour {
 	private void RequestInterstitial()
 	{
 		
-		string adUnitId = _InterstitialID;
-		
-		interstitial = new InterstitialAd (adUnitId);
+		interstitial = new InterstitialAd (_InterstitialID);
 		// Register for ad events.
 		interstitial.OnAdLoaded += HandleInterstitialLoaded;
 		interstitial.OnAdFailedToLoad += HandleInterstitialFailedToLoad;
